@@ -1,0 +1,51 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class diploma : MonoBehaviour
+{
+    public Text txtInfoDiploma;
+    int nivel;
+    int idNivel;
+    int NotaFinal;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        // The starting value comes from the NotaFinal key, which reads 0 when unset.
+        NotaFinal = PlayerPrefs.GetInt("NotaFinal");
+     // Adds the grades for four levels times three phases, keys notaFinalTemporaria00 to 32. Each
+     // is at most 10, so the sum can reach 120 when the start is 0.
+     for (int idNivel = 0; idNivel < 4; idNivel++)
+        {
+            for (int nivel = 0; nivel < 3; nivel++)
+            {
+                NotaFinal += PlayerPrefs.GetInt("notaFinalTemporaria" + idNivel + "" + nivel);
+            }
+        }
+        print("Nota Final: " + NotaFinal);
+        // 120 gives Mestre, 90 to 119 Veterano, 60 to 89 Ninja, and 30 or less Calouro. Totals
+        // from 31 to 59 load nothing.
+        if (NotaFinal == 120)
+        {
+            SceneManager.LoadScene("telaDiploma");
+            txtInfoDiploma.text = "Mestre";
+        }
+        else if (NotaFinal >= 90)
+        {
+            SceneManager.LoadScene("telaDiploma");
+            txtInfoDiploma.text = "Veterano";
+        }
+        else if (NotaFinal >= 60)
+        {
+            SceneManager.LoadScene("telaDiploma");
+            txtInfoDiploma.text = "Ninja";
+        }
+        else if (NotaFinal <= 30)
+        {
+            SceneManager.LoadScene("telaDiploma");
+            txtInfoDiploma.text = "Calouro";            
+        }
+    }
+        
+}
