@@ -14,18 +14,18 @@ public class diploma : MonoBehaviour
     {
         // The starting value comes from the NotaFinal key, which reads 0 when unset.
         NotaFinal = PlayerPrefs.GetInt("NotaFinal");
-     // Adds the grades for four levels times three phases, keys notaFinalTemporaria00 to 32. Each
+     // Adds the grades for four levels times three phases, keys notaFinalTemporaria11 to 43. Each
      // is at most 10, so the sum can reach 120 when the start is 0.
-     for (int idNivel = 0; idNivel < 4; idNivel++)
+     for (int idNivel = 1; idNivel <= 4; idNivel++)
         {
-            for (int nivel = 0; nivel < 3; nivel++)
+            for (int nivel = 1; nivel <= 3; nivel++)
             {
                 NotaFinal += PlayerPrefs.GetInt("notaFinalTemporaria" + idNivel + "" + nivel);
             }
         }
         print("Nota Final: " + NotaFinal);
-        // 120 gives Mestre, 90 to 119 Veterano, 60 to 89 Ninja, and 30 or less Calouro. Totals
-        // from 31 to 59 load nothing.
+        // 120 gives Mestre, 90 to 119 Veterano, 60 to 89 Ninja, and 30 to 59 Calouro. Totals
+        // below 30 load nothing.
         if (NotaFinal == 120)
         {
             SceneManager.LoadScene("telaDiploma");
@@ -41,7 +41,7 @@ public class diploma : MonoBehaviour
             SceneManager.LoadScene("telaDiploma");
             txtInfoDiploma.text = "Ninja";
         }
-        else if (NotaFinal <= 30)
+        else if (NotaFinal >= 30)
         {
             SceneManager.LoadScene("telaDiploma");
             txtInfoDiploma.text = "Calouro";            
