@@ -123,6 +123,7 @@ public static class programa
     {
         SceneManager.LoadScene("abertura");
         SceneManager.carregarPedidos();
+        SceneManager.quadro(null);
     }
 
     static IEnumerable<MonoBehaviour> scripts()

@@ -25,25 +25,21 @@ public class diploma : MonoBehaviour
         }
         print("Nota Final: " + NotaFinal);
         // 120 gives Mestre, 90 to 119 Veterano, 60 to 89 Ninja, and 30 to 59 Calouro. Totals
-        // below 30 load nothing.
+        // below 30 give no title.
         if (NotaFinal == 120)
         {
-            SceneManager.LoadScene("telaDiploma");
             txtInfoDiploma.text = "Mestre";
         }
         else if (NotaFinal >= 90)
         {
-            SceneManager.LoadScene("telaDiploma");
             txtInfoDiploma.text = "Veterano";
         }
         else if (NotaFinal >= 60)
         {
-            SceneManager.LoadScene("telaDiploma");
             txtInfoDiploma.text = "Ninja";
         }
         else if (NotaFinal >= 30)
         {
-            SceneManager.LoadScene("telaDiploma");
             txtInfoDiploma.text = "Calouro";            
         }
     }

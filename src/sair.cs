@@ -20,7 +20,7 @@ public class sair : MonoBehaviour
         Application.Quit();
     }
 
-    private void FixedUpdate()
+    private void Update()
     {
         // Escape only opens the panel. Closing it is left to Continuar.
         if (Input.GetKeyDown(KeyCode.Escape) && painelSair.activeSelf == false)

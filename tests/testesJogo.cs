@@ -210,5 +210,7 @@ public class testesJogo
         salvarNotas(total, 11, 12, 13, 21, 22, 23, 31, 32, 33, 41, 42, 43);
         abrir("telaDiploma");
         Assert.Equal(titulo, texto("txtInfoDiploma"));
+        programa.clicar("Escape");
+        Assert.True(objeto("painelSair").activeSelf);
     }
 }

@@ -202,16 +202,13 @@ namespace UnityEngine.SceneManagement
             pedidos.Enqueue(sceneName);
         }
 
-        // Carries out the loads asked for, in turn, until none is left.
+        // Carries out the loads asked for, in turn. Loads asked for by a new scene's Start wait for
+        // the next frame.
         public static void carregarPedidos()
         {
-            while (pedidos.Count > 0)
+            for (int n = pedidos.Count; n > 0; n--)
             {
                 string nome = pedidos.Dequeue();
-                if (nome == cenaAtual)
-                {
-                    continue;
-                }
                 if (!cenas.TryGetValue(nome, out Action construir))
                 {
                     Debug.Log("Cena desconhecida: " + nome);
@@ -228,13 +225,14 @@ namespace UnityEngine.SceneManagement
             }
         }
 
-        // One frame: FixedUpdate on the active scripts, with the key pressed, then the loads.
+        // One frame: Update on the active scripts, with the key pressed, then the loads. There is no
+        // physics step.
         public static void quadro(KeyCode? tecla)
         {
             Input.teclaDoQuadro = tecla;
             foreach (var script in objetos.Where(o => o.activeSelf).SelectMany(o => o.componentes).ToList())
             {
-                script.chamar("FixedUpdate");
+                script.chamar("Update");
             }
             Input.teclaDoQuadro = null;
             carregarPedidos();
