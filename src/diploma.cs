@@ -5,8 +5,6 @@ using UnityEngine.SceneManagement;
 public class diploma : MonoBehaviour
 {
     public Text txtInfoDiploma;
-    int nivel;
-    int idNivel;
     int NotaFinal;
 
     // Start is called before the first frame update
@@ -16,11 +14,11 @@ public class diploma : MonoBehaviour
         NotaFinal = PlayerPrefs.GetInt("NotaFinal");
      // Adds the grades for four levels times three phases, keys notaFinalTemporaria11 to 43. Each
      // is at most 10, so the sum can reach 120 when the start is 0.
-     for (int idNivel = 1; idNivel <= 4; idNivel++)
+     for (int nivel = 1; nivel <= 4; nivel++)
         {
-            for (int nivel = 1; nivel <= 3; nivel++)
+            for (int fase = 1; fase <= 3; fase++)
             {
-                NotaFinal += PlayerPrefs.GetInt("notaFinalTemporaria" + idNivel + "" + nivel);
+                NotaFinal += PlayerPrefs.GetInt("notaFinalTemporaria" + nivel + fase);
             }
         }
         print("Nota Final: " + NotaFinal);
