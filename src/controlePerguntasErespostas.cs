@@ -154,7 +154,7 @@ public class controlePerguntasErespostas : MonoBehaviour
                 PlayerPrefs.SetInt("acertos" + idFase.ToString(), (int)acertos);
             }
             // The result screen and phase stars read these keys.
-            PlayerPrefs.SetInt("notaFinalTemporaria"+ idFase.ToString(), (int)notaFinal);
+            PlayerPrefs.SetInt("notaFinalTemporaria"+ idFase.ToString(), notaFinal);
             PlayerPrefs.SetInt("acertostemporarios"+ idFase.ToString(), (int)acertos);
 
             SceneManager.LoadScene("telaResultado");
